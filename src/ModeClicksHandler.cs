@@ -1,0 +1,64 @@
+using UnityEngine;
+
+public class ModeClicksHandler : MonoBehaviour {
+
+    public GameObject LoadingSpinner;
+
+    // Use this for initialization
+    void Start()
+    {
+        
+    
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+
+        // GetKey is true on every frame while the key is held, so the load can be requested on
+        // several frames.
+        if (Input.GetKey(KeyCode.Escape))
+        {
+            Application.LoadLevel(Application.loadedLevel - 1);
+        }
+    }
+
+    public void ArcadeMode()
+    {
+
+        // 1 means arcade and 2 means time trial.
+        PlayerPrefs.SetInt("GameMode", 1);
+
+        if (!LoadingSpinner.activeSelf)
+        {
+            LoadingSpinner.SetActive(true);
+        }
+
+        AdmobAd.Instance().ShowInterstitialAd();
+        AdmobAd.Instance().LoadInterstitialAd();
+        Application.LoadLevelAsync(Application.loadedLevel + 1);
+
+    }
+
+    /// <summary>
+    /// Unlike ArcadeMode, no interstitial ad is shown on this path.
+    /// </summary>
+    public void TimeTrialMode()
+    {
+        PlayerPrefs.SetInt("GameMode", 2);
+        if (!LoadingSpinner.activeSelf)
+        {
+            LoadingSpinner.SetActive(true);
+        }
+        Application.LoadLevelAsync(Application.loadedLevel + 1);
+
+    }
+    public void EnableSpinner()
+    {
+        if (!LoadingSpinner.activeSelf)
+        {
+            LoadingSpinner.SetActive(true);
+        }
+    }
+}

@@ -115,8 +115,8 @@ public class GameController : MonoBehaviour
         // and level 10 writes "Level 010".
         PlayerPrefs.SetInt("Level 0" + _levelController.GetLevelNumber(), 1);
 
-        // SetLevelNumber caps the value at GameMissions.Count - 1, and LevelModel drops values of
-        // 11 or more, so on the highest reachable level the number stays the same.
+        // SetLevelNumber caps the value at GameMissions.Count, and LevelModel drops values of 11
+        // or more, so on the last mission the number stays the same.
         _levelController.SetLevelNumber(_levelController.GetLevelNumber() + 1);
 
         PlayerPrefs.SetInt("Level 0" + _levelController.GetLevelNumber(), 1);

@@ -77,22 +77,22 @@ public class LevelController : MonoBehaviour
 
     public void LoadLevel()
     {
-        SelectBase(GameMissions[LevelModel.LevelNumber].Base.name);
+        SelectBase(GameMissions[LevelModel.LevelNumber - 1].Base.name);
 
         
 
 
-        Player.transform.position = GameMissions[LevelModel.LevelNumber].PlayerSpawnPoint.transform.position;
+        Player.transform.position = GameMissions[LevelModel.LevelNumber - 1].PlayerSpawnPoint.transform.position;
     }
 
     /// <summary>
-    /// With 10 missions the cap is 9.
+    /// With 10 missions the cap is 10, the last mission.
     /// </summary>
     public void SetLevelNumber(int value)
     {
-        if (value > GameMissions.Count - 1)
+        if (value > GameMissions.Count)
         {
-            LevelModel.LevelNumber = GameMissions.Count - 1;
+            LevelModel.LevelNumber = GameMissions.Count;
         }
         else
         {
@@ -156,6 +156,11 @@ public class LevelController : MonoBehaviour
         {
             InstantiateHostages(GameMissions[LevelModel.LevelNumber - 1].NoOfHostagesToRescue);
             InstantiateBulidingGaurds(GameMissions[LevelModel.LevelNumber - 1].NoOfBuildingGaurds);
+        }
+        else if (CheckMission() == (int)LevelController.MissionsClass.Missions.KillCaptives)
+        {
+            InstantiateCaptives(GameMissions[LevelModel.LevelNumber - 1].NoOfCaptivesToKill);
+            SetCaptivesToKill(GameMissions[LevelModel.LevelNumber - 1].NoOfCaptivesToKill);
         }
         // Example: 5 normal enemies and 3 guards give a target of 8.
         SetEnemiesToKill(GameMissions[LevelModel.LevelNumber - 1].NoOfNormalEnemiesToKill + GameMissions[LevelModel.LevelNumber - 1].NoOfBuildingGaurds);

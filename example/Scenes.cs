@@ -91,8 +91,6 @@ public static class Scenes
             Base(3, Missions.RescueHostages, "Rescue the hostage", 2, 0, 1, 0, 1),
             Base(4, Missions.KillCaptives, "Kill the 2 captives", 2, 0, 0, 2, 0)
         };
-        // The hostage that a base clear brings under the base, on missions that spawn none.
-        Make("Hostage", "Hostage");
 
         NPCController npcs = Make("NPCController", "NPCController").AddComponent<NPCController>();
         npcs.EnemyOfficerPrefab = Npc(Tags.enemyOfficer);

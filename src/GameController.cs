@@ -209,9 +209,13 @@ public class GameController : MonoBehaviour
                 if (_levelController.CheckMission() != (int)LevelController.MissionsClass.Missions.NormalEnemiesToKill)
                 {
                     IsBaseClear = true;
-                    // Needs one object tagged Hostage and one tagged Base in the scene; only the
-                    // first match of each is used.
-                    GameObject.FindGameObjectWithTag("Hostage").transform.parent = GameObject.FindGameObjectWithTag("Base").transform;
+                    // Missions other than RescueHostages spawn no hostage; only the first match
+                    // of each tag is used.
+                    GameObject hostage = GameObject.FindGameObjectWithTag("Hostage");
+                    if (hostage != null)
+                    {
+                        hostage.transform.parent = GameObject.FindGameObjectWithTag("Base").transform;
+                    }
                     _guiController.ShowHostageRescueMessage();
                     StartCoroutine(LevelClear(3f));
                 }

@@ -16,9 +16,8 @@ public class ModeClicksHandler : MonoBehaviour {
     void Update()
     {
 
-        // GetKey is true on every frame while the key is held, so the load can be requested on
-        // several frames.
-        if (Input.GetKey(KeyCode.Escape))
+        // GetKeyDown is true only on the frame the key goes down, so a held key loads once.
+        if (Input.GetKeyDown(KeyCode.Escape))
         {
             Application.LoadLevel(Application.loadedLevel - 1);
         }

@@ -92,17 +92,19 @@ public class MissionTests : StartTest
         Assert.Equal(1, Levels.GetOfficersToKill());
     }
 
-    [Fact]
-    public void GuardsAndEnemiesCountDownToABaseClearThatRescuesTheHostage()
+    [Theory]
+    [InlineData(3)]
+    [InlineData(2)]
+    public void GuardsAndEnemiesCountDownToABaseClearThatRescuesTheHostage(int level)
     {
-        Play(3);
+        Play(level);
 
         Run("kill EnemyNormal", "kill BuildingGaurd");
         Assert.Equal("1", Label("KillLabel"));
         Run("kill EnemyNormal", "wait 2");
 
         Assert.Equal("0", Label("KillLabel"));
-        Assert.Same(Find("Base 03").transform, Find("Hostage").transform.parent);
+        Assert.All(Spawned("Hostage"), hostage => Assert.Same(Find("Base 0" + level).transform, hostage.transform.parent));
         Assert.Equal("Hostage Rescued", Label("Message"));
         Assert.True(Active("LevelClearWindow"));
 

@@ -125,7 +125,7 @@ public class LevelController : MonoBehaviour
 
     public string GetMissionDescription()
     {
-        return GameMissions[LevelModel.LevelNumber - 1].MissionDescription.ToString();
+        return GameMissions[LevelModel.LevelNumber - 1].MissionDescription;
     }
 
     
@@ -180,7 +180,7 @@ public class LevelController : MonoBehaviour
             // transform.parent.root.
             if (counter <= numberOfEnemies && (EnemyPoints[i].transform.parent.root.name == GameMissions[LevelModel.LevelNumber - 1].Base.name))
             {
-                GameObject instantiateditem = Instantiate(_npcController.EnemyOfficerPrefab, EnemyPoints[i].transform.position, Quaternion.identity) as GameObject;
+                Instantiate(_npcController.EnemyOfficerPrefab, EnemyPoints[i].transform.position, Quaternion.identity);
                 counter++;
             }
         }
@@ -214,8 +214,8 @@ public class LevelController : MonoBehaviour
 
                 // The prefab must carry AIBehaviors with a PatrolState; every enemy patrols the
                 // mission's waypoint group.
-                AIBehavior.PatrolState ps = instantiatedPrefab.GetComponent<AIBehavior.AIBehaviors>().GetState<AIBehavior.PatrolState>() as AIBehavior.PatrolState;
-                ps.SetPatrolPoints(wayPointsGroup.transform);
+                AIBehavior.PatrolState patrolState = instantiatedPrefab.GetComponent<AIBehavior.AIBehaviors>().GetState<AIBehavior.PatrolState>();
+                patrolState.SetPatrolPoints(wayPointsGroup.transform);
                 counter++;
             }
         }
@@ -233,7 +233,7 @@ public class LevelController : MonoBehaviour
             if (counter<=numberOfHostages && (HostagePoints[i].transform.parent.root.name == GameMissions[LevelModel.LevelNumber-1].Base.name))
             {                
 
-                GameObject instantiateditem = Instantiate(_npcController.HostagePrefab, HostagePoints[i].transform.position, Quaternion.identity) as GameObject;
+                Instantiate(_npcController.HostagePrefab, HostagePoints[i].transform.position, Quaternion.identity);
                 counter++;
             }
         }
@@ -246,7 +246,7 @@ public class LevelController : MonoBehaviour
 
         for (int i = 0; i < numberOfCaptives; i++)
         {
-            GameObject instantiateditem = Instantiate(_npcController.CaptivePrefab, CaptivePoints[i].transform.position, Quaternion.identity) as GameObject;
+            Instantiate(_npcController.CaptivePrefab, CaptivePoints[i].transform.position, Quaternion.identity);
         }
 
     }

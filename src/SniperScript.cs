@@ -1,10 +1,4 @@
 using UnityEngine;
-using System;
-
-public class SerializeableAttribute : Attribute
-{
-    
-}
 
 /// <summary>
 /// Swaps the crosshair, spread, field of view and gun model each GUI pass, depending on whether the

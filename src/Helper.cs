@@ -7,11 +7,11 @@ public class Helper
 {
 
     /// <summary>
-    /// Changes the active state only when it differs from b.
+    /// Changes go's active state only when it differs from active.
     /// </summary>
-    public void EnableDisable(GameObject go,bool b)
+    public void EnableDisable(GameObject go,bool active)
     {
-        if (b)
+        if (active)
         {
             if(!go.activeSelf)
             {
